@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="RelieveRegist.ashx.cs" Class="VALRELIO.Services.TrustManagement.WebSite.Services.TrustCenter.ajax.RelieveRegist" %>

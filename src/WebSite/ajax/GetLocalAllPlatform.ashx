@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetLocalAllPlatform.ashx.cs" Class="VALRELIO.Services.TrustManagement.WebSite.ajax.GetLocalAllPlatform" %>

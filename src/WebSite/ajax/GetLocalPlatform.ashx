@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="GetLocalPlatform.ashx.cs" Class="VALRELIO.Services.TrustManagement.WebSite.ajax.GetLocalPlatform" %>

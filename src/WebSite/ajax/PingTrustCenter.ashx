@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="PingTrustCenter.ashx.cs" Class="VALRELIO.Services.TrustManagement.WebSite.ajax.PingTrustCenter" %>
