@@ -26,6 +26,7 @@ namespace VALRELIO.Services.TrustManagement.WebSite.Services.TrustCenter.ajax
                     long toPlatId = Convert.ToInt64(id);
                     DataExchangeMessage message = new DataExchangeMessage();
                     message.OpType = "RelieveTrust";
+                    message.FromPlatformkeyID = fromPlatId;
                     message.ToPlatformkeyID = toPlatId;
                     IDataExchangeSender sender = DataExchangeSenderFactory.CreateSender();
                     sender.SendMessageAsync(message);
