@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using System.IO;
 using System.Web;
@@ -34,6 +35,11 @@ namespace VALRELIO.Services.TrustManagement.WebSite.ajax
 
         private HttpStatusCode Ping(string ipAddress)
         { 
+            Uri uri = new Uri(ipAddress);
+            if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
+            {
+                return HttpStatusCode.BadRequest;
+            }
             WebRequest wReq = WebRequest.Create(ipAddress); // 建立请求协议
             HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse(); // 获得响应
             HttpStatusCode resp = wResp.StatusCode;
