@@ -249,6 +249,10 @@ namespace VALRELIO.Services.TrustManagement.Tests
             Call(new RelieveTrust(), "platID=3");
             Assert.Equal("解除注册成功！", Call(new RelieveRegist(), ""));
             Assert.Contains("\"PlatformID\":0,\"PlatformCode\":\"2\",\"PlatformName\":\"平台一\"", Call(new GetLocalPlatform(), ""));
+            SignIn(3);
+            Call(new RelieveRegist(), "");
+            SignIn(1);
+            Assert.Equal("解除注册成功！", Call(new RelieveRegist(), ""));
         }
 
         [Fact]

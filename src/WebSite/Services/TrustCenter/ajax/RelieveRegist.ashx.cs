@@ -35,18 +35,15 @@ namespace VALRELIO.Services.TrustManagement.WebSite.Services.TrustCenter.ajax
                     return;
                 }
             }
+            PlatformManager platMgr = new PlatformManager();
+            if(platMgr.RelievePlatform())
+            {
+                PlatformFactory.Current = null;
+                context.Response.Write("解除注册成功！");
+            }
             else
             {
-                PlatformManager platMgr = new PlatformManager();
-                if(platMgr.RelievePlatform())
-                {
-                    PlatformFactory.Current = null;
-                    context.Response.Write("解除注册成功！");
-                }
-                else
-                {
-                    context.Response.Write("解除注册失败！");
-                }
+                context.Response.Write("解除注册失败！");
             }
         }
 
