@@ -24,6 +24,10 @@ namespace VALRELIO.Services.TrustManagement.WebSite.ajax
             {
                 context.Response.Write(String.Format("{{total:{0},root:{1}}}",platformList.Count, JSONHelper.SerializeToJsonString(platformList)));
             }
+            else
+            {
+                context.Response.Write("{total:0,root:[]}");
+            }
         }
 
         public bool IsReusable

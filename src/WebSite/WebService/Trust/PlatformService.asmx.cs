@@ -55,6 +55,10 @@ namespace VALRELIO.Services.TrustManagement.WebSite.WebService.Trust
         {
             IPlatformService platMgr = ServiceFactory.GetService<IPlatformService>();
             Platform plat = platMgr.GetEntityByPlatformCode(platformCode);
+            if(plat==null)
+            {
+                return null;
+            }
             return new PlatformDTO { PlatformCode = plat.PlatformCode, PlatformInternet = plat.PlatformInternet, PlatformIntranet = plat.PlatformIntranet, PlatformName = plat.PlatformName, TrustCenterWebSite = plat.TrustCenterWebSite };
         }
     }
