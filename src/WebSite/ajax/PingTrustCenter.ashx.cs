@@ -40,7 +40,7 @@ namespace VALRELIO.Services.TrustManagement.WebSite.ajax
             {
                 return HttpStatusCode.BadRequest;
             }
-            WebRequest wReq = WebRequest.Create(ipAddress); // 建立请求协议
+            WebRequest wReq = WebRequest.Create(uri); // 建立请求协议
             HttpWebResponse wResp = (HttpWebResponse)wReq.GetResponse(); // 获得响应
             HttpStatusCode resp = wResp.StatusCode;
             wResp.Close();
