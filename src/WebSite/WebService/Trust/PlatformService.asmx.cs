@@ -33,9 +33,8 @@ namespace VALRELIO.Services.TrustManagement.WebSite.WebService.Trust
                 dto.PlatformCode = plat.PlatformCode;
                 dto.PlatformName = plat.PlatformName;
                 dto.IsTrustCenter = plat.IsTrustCenter;
-                IPlatformService platformMgr = ServiceFactory.GetService<IPlatformService>();
-                PlatformWithState[] platforms = platformMgr.QueryPlatforms(plat.PlatformCode);
-                foreach (PlatformWithState state in platforms.Where(p => p.RelationState == 3))
+                PlatformWithState[] platforms = platMgr.QueryPlatforms(plat.PlatformCode);
+                foreach (PlatformWithState state in platforms.Where(p => p.RelationState == PlatformRelationState.Trusted))
                 {
                     PlatformDTO pdto = new PlatformDTO();
                     pdto.PlatformInternet = state.PlatformInternet;
