@@ -33,9 +33,9 @@ namespace VALRELIO.Services.TrustManagement.WebSite.ajax
             
         }
 
-        private HttpStatusCode Ping(string ipAddress)
+        private HttpStatusCode Ping(string url)
         { 
-            Uri uri = new Uri(ipAddress);
+            Uri uri = new Uri(url);
             if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
             {
                 return HttpStatusCode.BadRequest;
