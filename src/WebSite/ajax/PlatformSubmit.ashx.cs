@@ -24,13 +24,12 @@ namespace VALRELIO.Services.TrustManagement.WebSite.ajax
             {
                 isTrustCenter = true;
             }
-            bool isLocal = true;
             Platform platform = new Platform();
             PlatformManager platformMgr = new PlatformManager();
             platform.PlatformID = id;  
             platform.PlatformCode = code;
             platform.PlatformName = name;
-            platform.IsLocal = isLocal;
+            platform.IsLocal = true;
             platform.IsTrustCenter = isTrustCenter;
             platform.PlatformInternet = internet;
             platform.PlatformIntranet = intranet;
